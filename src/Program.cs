@@ -20,6 +20,7 @@ namespace SearchInstaller
                     // Setting the default value makes the indexer use this handler for files with
                     // this extension.
                     key.SetValue(null, "{7E9D8D44-6926-426F-AA2B-217A819A5CCE}");
+                    key.Close();
                 }
 
                 if (args.Length > 0)
@@ -44,6 +45,7 @@ namespace SearchInstaller
             catch (System.Exception e)
             {
                 System.Console.WriteLine(e.Message);
+                Environment.ExitCode = 1;
             }
         }
     }

@@ -16,7 +16,7 @@ done
 
 file=$(mktemp)
 out=$(run "$file"); code=$?
-check "exit code when the registry can't be written" "$code" 0
+check "exit code when the registry can't be written" "$code" 1
 check "output when the registry can't be written" "$out" "$line"$'\n'"The file '$file' already exists."
 check "bytes written to the registry path" "$(wc -c < "$file")" 0
 rm -rf "$reg" "$file"
